@@ -1,0 +1,9 @@
+namespace Nafnord;
+
+public class App : Application
+{
+    protected override Window CreateWindow(IActivationState? activationState)
+    {
+        return new Window(new NavigationPage(new MainPage()));
+    }
+}
