@@ -35,6 +35,13 @@ public class MainPageTests
 
     int Shown() => Enumerable.Range(0, 4).Single(i => Answer(i).Text != "");
 
+    void AnswerAllRight()
+    {
+        var key = Key();
+        foreach (var i in Enumerable.Range(0, 4).Where(i => i != Shown()).ToArray())
+            Answer(i).Text = key[i];
+    }
+
     [Fact]
     public void StartShowsThePageReadyForAFirstRound()
     {
@@ -79,9 +86,7 @@ public class MainPageTests
         Assert.False(Get<Button>("Hreinn").IsEnabled);
 
         Click("OnPickVerb");
-        key = Key();
-        foreach (var i in Enumerable.Range(0, 4).Where(i => i != Shown()).ToArray())
-            Answer(i).Text = key[i];
+        AnswerAllRight();
         Click("OnCheck");
 
         Assert.Equal(6.7.ToString(), Get<Label>("labeink").Text);
@@ -93,9 +98,7 @@ public class MainPageTests
     public void ResetAfterTheLastRoundStartsANewSetFromNothing()
     {
         Click("OnPickVerb");
-        var key = Key();
-        foreach (var i in Enumerable.Range(0, 4).Where(i => i != Shown()).ToArray())
-            Answer(i).Text = key[i];
+        AnswerAllRight();
         Click("OnCheck");
         Click("Hreinn");
 
