@@ -35,10 +35,16 @@ public class MainPageTests
 
     int Shown() => Enumerable.Range(0, 4).Single(i => Answer(i).Text != "");
 
+    int[] Hidden()
+    {
+        var shown = Shown();
+        return Enumerable.Range(0, 4).Where(i => i != shown).ToArray();
+    }
+
     void AnswerAllRight()
     {
         var key = Key();
-        foreach (var i in Enumerable.Range(0, 4).Where(i => i != Shown()).ToArray())
+        foreach (var i in Hidden())
             Answer(i).Text = key[i];
     }
 
@@ -71,7 +77,7 @@ public class MainPageTests
         Click("OnPickVerb");
         var key = Key();
         var shown = Shown();
-        var hidden = Enumerable.Range(0, 4).Where(i => i != shown).ToArray();
+        var hidden = Hidden();
         Answer(hidden[0]).Text = $"  {key[hidden[0]].ToUpperInvariant()} ";
         Answer(hidden[1]).Text = "x";
         Click("OnCheck");
