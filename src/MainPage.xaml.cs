@@ -136,8 +136,7 @@ public MainPage()
     {
         InitializeComponent();
         
-        // A starting count of 1 keeps the grade divisor above zero, but the field can still be
-        // edited to 0.
+        // A starting count of 1 keeps the grade divisor above zero.
         Fjd.Text="1";
         hitt=0;
         OnCheck.IsEnabled = false;
@@ -149,7 +148,9 @@ public MainPage()
     private void OnPickVerbClicked(object sender, EventArgs e)
     {
         // The round count is locked once play starts, so fjdm cannot change partway through
-        // against hitt.
+        // against hitt. A count that is no whole number above 0 becomes 1 first.
+        if (!int.TryParse(Fjd.Text, out var skipti) || skipti < 1)
+            Fjd.Text = "1";
         Fjd.IsEnabled=false;
         hitt++;
         var random = new Random();
@@ -217,8 +218,7 @@ OnPickVerb.Text = "Næsta";
 private void CheckField(Entry entry, Label label, string correctValue, bool isFilled)
     {
     // The round count is read again on every field check, so it reflects whatever Fjd holds at
-    // check time. int.Parse throws on empty or non-numeric text, so Fjd must hold a whole number
-    // before checking.
+    // check time. The pick has already made it a whole number above 0.
     fjdm = int.Parse(Fjd.Text);
         if (isFilled)
         {

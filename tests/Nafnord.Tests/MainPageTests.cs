@@ -126,11 +126,15 @@ public class MainPageTests
     }
 
     [Fact]
-    public void CheckWithARoundCountThatIsNoNumberThrows()
+    public void ARoundCountThatIsNoNumberBecomesOneRound()
     {
         Get<Entry>("Fjd").Text = "";
         Click("OnPickVerb");
+        Assert.Equal("1", Get<Entry>("Fjd").Text);
 
-        Assert.Throws<FormatException>(() => Click("OnCheck"));
+        AnswerAllRight();
+        Click("OnCheck");
+        Assert.Equal(10.0.ToString(), Get<Label>("labeink").Text);
+        Assert.True(Get<Button>("Hreinn").IsEnabled);
     }
 }
