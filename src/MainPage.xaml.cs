@@ -1,5 +1,4 @@
 using System;
-using System.Formats.Asn1;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
