@@ -15,16 +15,16 @@ public int fjdm;
 public int hitt;
 public int pitt;
     /// <summary>
-    /// The four names here follow the same case order as the tuples in verbs.
+    /// The four names here follow the same case order as the tuples in nouns.
     /// </summary>
-    private (string Base, string Past, string Part, string Atomm) currentVerb;
+    private (string Base, string Past, string Part, string Atomm) currentNoun;
     private int revealedIndex;
 
   /// <summary>
   /// Each tuple holds nominative, accusative, dative and genitive in that order. Some nouns appear
   /// twice, which makes them more likely to be picked.
   /// </summary>
-  private readonly (string Base, string Past, string Part, string Atomm)[] verbs = new[]
+  private readonly (string Base, string Past, string Part, string Atomm)[] nouns = new[]
     {
 ("dalur", "dal", "dal", "dals"),
 ("strákur", "strák", "strák", "stráks"),
@@ -153,7 +153,7 @@ public MainPage()
         Fjd.IsEnabled=false;
         hitt++;
         var random = new Random();
-        currentVerb = verbs[random.Next(verbs.Length)];
+        currentNoun = nouns[random.Next(nouns.Length)];
         // One of the four cases is shown as given; CheckField reports it as given and scores
         // nothing for it.
         revealedIndex = random.Next(4);
@@ -168,10 +168,10 @@ public MainPage()
         // Reveal one input
         switch (revealedIndex)
         {
-            case 0: BaseEntry.Text = currentVerb.Base; break;
-            case 1: PastEntry.Text = currentVerb.Past; break;
-            case 2: PartEntry.Text = currentVerb.Part; break;
-            case 3: AtommEntry.Text = currentVerb.Atomm; break;
+            case 0: BaseEntry.Text = currentNoun.Base; break;
+            case 1: PastEntry.Text = currentNoun.Past; break;
+            case 2: PartEntry.Text = currentNoun.Part; break;
+            case 3: AtommEntry.Text = currentNoun.Atomm; break;
         }
 
         // Reset UI state
@@ -183,10 +183,10 @@ public MainPage()
     {
         // pitt is only raised here and read nowhere in this class.
         pitt++;
-        CheckField(BaseEntry, BaseFeedback, currentVerb.Base, revealedIndex == 0);
-        CheckField(PastEntry, PastFeedback, currentVerb.Past, revealedIndex == 1);
-        CheckField(PartEntry, PartFeedback, currentVerb.Part, revealedIndex == 2);
-        CheckField(AtommEntry, AtommFeedback, currentVerb.Atomm, revealedIndex == 3);
+        CheckField(BaseEntry, BaseFeedback, currentNoun.Base, revealedIndex == 0);
+        CheckField(PastEntry, PastFeedback, currentNoun.Past, revealedIndex == 1);
+        CheckField(PartEntry, PartFeedback, currentNoun.Part, revealedIndex == 2);
+        CheckField(AtommEntry, AtommFeedback, currentNoun.Atomm, revealedIndex == 3);
 // Picking is enabled again for the next round here; the check below turns it off when the last
 // round is done.
 OnPickVerb.IsEnabled = true;

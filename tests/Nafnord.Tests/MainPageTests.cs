@@ -29,7 +29,7 @@ public class MainPageTests
     string[] Key()
     {
         var verb = ((string, string, string, string))typeof(MainPage)
-            .GetField("currentVerb", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(page)!;
+            .GetField("currentNoun", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(page)!;
         return [verb.Item1, verb.Item2, verb.Item3, verb.Item4];
     }
 
