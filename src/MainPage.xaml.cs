@@ -17,14 +17,14 @@ public int pitt;
     /// <summary>
     /// The four names here follow the same case order as the tuples in nouns.
     /// </summary>
-    private (string Base, string Past, string Part, string Atomm) currentNoun;
+    private (string Nominative, string Accusative, string Dative, string Genitive) currentNoun;
     private int revealedIndex;
 
   /// <summary>
   /// Each tuple holds nominative, accusative, dative and genitive in that order. Some nouns appear
   /// twice, which makes them more likely to be picked.
   /// </summary>
-  private readonly (string Base, string Past, string Part, string Atomm)[] nouns = new[]
+  private readonly (string Nominative, string Accusative, string Dative, string Genitive)[] nouns = new[]
     {
 ("dalur", "dal", "dal", "dals"),
 ("strákur", "strák", "strák", "stráks"),
@@ -168,10 +168,10 @@ public MainPage()
         // Reveal one input
         switch (revealedIndex)
         {
-            case 0: BaseEntry.Text = currentNoun.Base; break;
-            case 1: PastEntry.Text = currentNoun.Past; break;
-            case 2: PartEntry.Text = currentNoun.Part; break;
-            case 3: AtommEntry.Text = currentNoun.Atomm; break;
+            case 0: BaseEntry.Text = currentNoun.Nominative; break;
+            case 1: PastEntry.Text = currentNoun.Accusative; break;
+            case 2: PartEntry.Text = currentNoun.Dative; break;
+            case 3: AtommEntry.Text = currentNoun.Genitive; break;
         }
 
         // Reset UI state
@@ -183,10 +183,10 @@ public MainPage()
     {
         // pitt is only raised here and read nowhere in this class.
         pitt++;
-        CheckField(BaseEntry, BaseFeedback, currentNoun.Base, revealedIndex == 0);
-        CheckField(PastEntry, PastFeedback, currentNoun.Past, revealedIndex == 1);
-        CheckField(PartEntry, PartFeedback, currentNoun.Part, revealedIndex == 2);
-        CheckField(AtommEntry, AtommFeedback, currentNoun.Atomm, revealedIndex == 3);
+        CheckField(BaseEntry, BaseFeedback, currentNoun.Nominative, revealedIndex == 0);
+        CheckField(PastEntry, PastFeedback, currentNoun.Accusative, revealedIndex == 1);
+        CheckField(PartEntry, PartFeedback, currentNoun.Dative, revealedIndex == 2);
+        CheckField(AtommEntry, AtommFeedback, currentNoun.Genitive, revealedIndex == 3);
 // Picking is enabled again for the next round here; the check below turns it off when the last
 // round is done.
 OnPickVerb.IsEnabled = true;
